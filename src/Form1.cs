@@ -29,6 +29,7 @@ namespace LIMBO_Setting
             {
                 MessageBox.Show("请将本程序放到游戏目录下运行！" + Environment.NewLine + Environment.NewLine + "即目录下存在游戏主程序：limbo.exe", "提示");
                 Close();
+                return;
             }
 
             InitLanguageCombox();
