@@ -25,7 +25,7 @@ namespace LIMBO_Setting
 
         private void Form1_Load(object sender, EventArgs e)
         {
-            if (!File.Exists("limbo.exe"))
+            if (!File.Exists("limbo.exe") && !File.Exists("limbo_lang.exe"))
             {
                 MessageBox.Show("请将本程序放到游戏目录下运行！" + Environment.NewLine + Environment.NewLine + "即目录下存在游戏主程序：limbo.exe", "提示");
                 Close();
@@ -70,10 +70,10 @@ namespace LIMBO_Setting
                         if (count++ == 6) break;
                     }
 
-                    if (str.Contains("backbufferheight"))
+                    if (str.Contains("backbufferheight") && str.Contains("="))
                     {
-                        // Expects "key = value". For "backbufferheight = 720", Split gives " 720",
-                        // and Trim makes it "720", which matches a list item.
+                        // Expects "key = value"; a line without "=" is skipped. For "backbufferheight = 720",
+                        // Split gives " 720", and Trim makes it "720", which matches a list item.
                         cbBoxBackbufferheight.SelectedItem = str.Split('=')[1].Trim();
                         if (count++ == 6) break;
                     }
@@ -157,6 +157,10 @@ namespace LIMBO_Setting
                 dtInfo.Rows.Add(row);
             }
 
+            // IDs are matched exactly, case included.
+            dtInfo.CaseSensitive = true;
+            dtInfo.PrimaryKey = new DataColumn[] {dtInfo.Columns["ID"]};
+
             cbBoxLang.DisplayMember = "Name";
             cbBoxLang.ValueMember = "ID";
             cbBoxLang.DataSource = dtInfo;
@@ -172,9 +176,8 @@ namespace LIMBO_Setting
                     // selection.
                     while ((str = sr.ReadLine()) != null)
                     {
-                        // This is a substring test against the whole list text, not an exact ID
-                        // match.
-                        if (strLang.Contains(str))
+                        // Only an ID in the list is selected; any other line selects english.
+                        if (dtInfo.Rows.Find(str) != null)
                         {
                             cbBoxLang.SelectedValue = str;
                         }
@@ -371,13 +374,13 @@ namespace LIMBO_Setting
             streamWriter.BaseStream.Seek(0, SeekOrigin.Begin);
 
             // Every line except the last gets a line break, so the file keeps its original lack of
-            // a trailing newline. The list must not be empty.
+            // a trailing newline. An empty list leaves the file empty.
             for (int i = 0; i < list.Count-1; i++)
             {
                 streamWriter.WriteLine(list[i]);
             }
             
-            streamWriter.Write(list[list.Count - 1]);
+            if (list.Count > 0) streamWriter.Write(list[list.Count - 1]);
             streamWriter.Flush();
             streamWriter.Close();
             fileStream.Close();

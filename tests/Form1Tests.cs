@@ -234,10 +234,11 @@ namespace LIMBO_Setting.Tests
         [Fact]
         public void StartWithOnlyTheLanguageLauncherPassesTheLanguage()
         {
+            File.Move("limbo.exe", "limbo_lang.exe");
+
             using (Form1 form = new Form1())
             {
                 Assert.Null(CloseMessageBox(form.Show));
-                File.Move("limbo.exe", "limbo_lang.exe");
                 Find<ComboBox>(form, "cbBoxLang").SelectedValue = "schinese";
 
                 Assert.Null(CloseMessageBox(Find<Button>(form, "btnStart").PerformClick));
