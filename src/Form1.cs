@@ -38,9 +38,8 @@ namespace LIMBO_Setting
             // code page, so the read below always has a file to open.
             if (!File.Exists(strSettingFileName))
             {
-                string content = Resources.settings;
                 StreamWriter sw = new StreamWriter(strSettingFileName, false, Encoding.Default);
-                sw.Write(content);
+                sw.Write(Resources.settings);
                 sw.Flush();
                 sw.Close();
             }
@@ -144,16 +143,16 @@ namespace LIMBO_Setting
 
             // The separator includes CRLF, so this only works while the literal keeps Windows line
             // breaks.
-            string[] strArray1 = strLang.Split(new string[] {",\r\n"}, StringSplitOptions.RemoveEmptyEntries);
+            string[] strLangEntries = strLang.Split(new string[] {",\r\n"}, StringSplitOptions.RemoveEmptyEntries);
 
-            foreach (string str in strArray1)
+            foreach (string str in strLangEntries)
             {
                 row = dtInfo.NewRow();
                 // RemoveEmptyEntries drops the indentation and padding. "巴西语   brazilian" gives
                 // ["巴西语", "brazilian"].
-                string[] strArray2 = str.Split(new char[] {' '}, StringSplitOptions.RemoveEmptyEntries);
-                row["Name"] = strArray2[0];
-                row["ID"] = strArray2[1];
+                string[] strNameAndId = str.Split(new char[] {' '}, StringSplitOptions.RemoveEmptyEntries);
+                row["Name"] = strNameAndId[0];
+                row["ID"] = strNameAndId[1];
                 dtInfo.Rows.Add(row);
             }
 
