@@ -1,6 +1,3 @@
-using System.Reflection;
-using System.Resources;
-
 namespace LIMBO_Setting.Properties
 {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
